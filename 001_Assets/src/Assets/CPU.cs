@@ -1,0 +1,249 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class CPU : MonoBehaviour
+{
+	public game gameScript;
+	public dice diceScript;
+	public float counter;
+	public float throwDelay;
+	public float selectDelay;
+	public bool isThrow;
+	public bool isSelect;
+	public int newPiece;
+	public int canEat;
+	public int inHouse;
+	public int roadValue;
+	
+	public virtual void Start ()
+	{
+		gameScript = (game)GameObject.Find("game").GetComponent("game");
+		diceScript = (dice)GameObject.Find("dice").GetComponent("dice");
+	}
+	
+	public virtual void Update ()
+	{
+		if(game.gameMode==4 && game.winner==0 && gameScript.players[game.turn]==2 && !isThrow)
+		{
+			if(counter<throwDelay)
+			{
+				counter+=1*Time.deltaTime;
+			}
+			else
+			{
+				counter=0;
+				diceScript.CPUDice();
+				isThrow=true;
+			}
+		}
+		
+		if(game.gameMode==3 && gameScript.players[game.turn]==2 && !isSelect)
+		{
+			if(counter<selectDelay)
+			{
+				counter+=1*Time.deltaTime;
+			}
+			else
+			{
+				counter=0;
+				SelectPiece();
+				isSelect=true;
+			}
+		}
+	}
+	
+	public virtual void SelectPiece ()
+	{
+		int[] tempIntArray = new int[4];
+		int tempInt1=0;
+		int bestScore=0;
+		int number=0;
+		GameObject currentPiece=null;
+		int i=0;
+		
+		if(game.turn==1 && gameScript.players[1]==2)
+		{
+			i=0;
+			while (i < 4)
+			{
+				tempIntArray[i] = GetPieceScore((GameObject)gameScript.p1pieces[i]);
+				i++;
+			}	
+			
+			i = 0;
+			while (i < 4)
+			{
+				tempInt1 = tempIntArray[i];
+				if(tempInt1 > bestScore)
+				{
+					bestScore=tempInt1;
+					number = i;
+				}
+				i++;
+			}
+			
+			isSelect=true;
+			
+			currentPiece=(GameObject)gameScript.p1pieces[number];
+			(((piece1)currentPiece.GetComponent(typeof(piece1))) as piece1).Click(1);
+			
+			return;
+		}
+		
+		if(game.turn==2 && gameScript.players[2]==2)
+		{			
+			i = 0;
+			while (i < 4)
+			{
+				tempIntArray[i] = GetPieceScore((GameObject)gameScript.p2pieces[i]);
+				i++;
+			}
+			
+			i = 0;
+			while (i < 4)
+			{
+				tempInt1 = tempIntArray[i];
+				if(tempInt1 > bestScore)
+				{
+					bestScore=tempInt1;
+					number = i;
+				}
+				i++;
+			}
+			
+			isSelect=true;
+			
+			currentPiece=(GameObject)gameScript.p2pieces[number];
+			(((piece1)currentPiece.GetComponent(typeof(piece1))) as piece1).Click(2);
+			
+			return;
+		}
+		
+		if(game.turn==3 && gameScript.players[3]==2)
+		{			
+			i = 0;
+			while (i < 4)
+			{
+				tempIntArray[i] = GetPieceScore((GameObject)gameScript.p3pieces[i]);
+				i++;
+			}
+			
+			i = 0;
+			while (i < 4)
+			{
+				tempInt1 = tempIntArray[i];
+				if(tempInt1 > bestScore)
+				{
+					bestScore=tempInt1;
+					number = i;
+				}
+				i++;
+			}
+			
+			isSelect=true;
+			
+			currentPiece=(GameObject)gameScript.p3pieces[number];
+			(((piece1)currentPiece.GetComponent(typeof(piece1))) as piece1).Click(3);
+			
+			return;
+		}
+		
+		if(game.turn==4 && gameScript.players[4]==2)
+		{			
+			i = 0;
+			while (i < 4)
+			{
+				tempIntArray[i] = GetPieceScore((GameObject)gameScript.p4pieces[i]);
+				i++;
+			}
+			
+			i = 0;
+			while (i < 4)
+			{
+				tempInt1 = tempIntArray[i];
+				if(tempInt1 > bestScore)
+				{
+					bestScore=tempInt1;
+					number = i;
+				}
+				i++;
+			}
+			
+			isSelect=true;
+			
+			currentPiece=(GameObject)gameScript.p4pieces[number];
+			(((piece1)currentPiece.GetComponent(typeof(piece1))) as piece1).Click(4);
+			
+			return;
+		}
+	}
+	
+	public virtual int GetPieceScore (GameObject piece)
+	{
+		int tempInt=0;
+		int tempInt2=0;
+		bool tempBool=new bool();
+		bool tempBool2=new bool();
+		int tempInt3=0;
+		bool tempBool3=new bool();
+		int tempInt5=0;
+		
+		piece1 tempScript=null;
+		tempScript=(piece1)piece.GetComponent("piece1");
+		
+		tempInt2=tempScript.pMode;
+		if(tempInt2 == 2)
+		{
+			return 0;
+		}
+		
+		if(tempInt2 == 0 && game.diceNo == 6)
+		{
+			tempInt5=tempScript.sField;
+			
+			if(game.f[tempInt5] != game.turn)
+			{
+				tempInt += newPiece;
+			}
+			else
+			{
+				return 0;
+			}
+		}
+		else if(tempInt2 == 0 && game.diceNo != 6)
+		{
+			return 0;
+		}
+		
+		if(tempInt2 == 1)
+		{
+			tempBool=tempScript.CanCPUMove();
+			if(tempBool)
+			{
+				tempInt+=100;
+				tempBool2=tempScript.CanCPUEat();
+				if(tempBool2)
+				{
+					tempInt+=canEat;
+				}
+				
+				tempBool3=tempScript.IsCPUHouse();
+				if(tempBool3)
+				{
+					tempInt+=inHouse;
+				}
+				
+				tempInt3=tempScript.road;
+				tempInt+=tempInt3*roadValue;
+			}
+			else
+			{
+				return 0;
+			}
+		}
+		
+		return tempInt;
+	}
+	
+}

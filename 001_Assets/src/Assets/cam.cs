@@ -1,0 +1,48 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class cam : MonoBehaviour
+{
+	public Transform target;
+	public float damping;
+	public float dist;
+	public Transform[] transArray;
+	
+	public cam ()
+	{
+		damping=6;
+	}
+	
+	public virtual void Start ()
+	{
+		target=null;
+	}
+	
+	public virtual void LateUpdate ()
+	{
+		if(game.winner != 0)
+		{
+			target=transArray[game.winner];
+			
+			transform.parent=transArray[game.winner];
+		}
+		
+		if(game.winner != 0 && target != null)
+		{
+			Quaternion tempQuat = new Quaternion();
+			tempQuat=Quaternion.LookRotation(target.position - transform.position);
+			transform.rotation=Quaternion.Slerp(transform.rotation, tempQuat , Time.deltaTime*damping);
+			
+			float tempFloat=0;
+			tempFloat=Vector3.Distance(transform.position, transArray[game.winner].position);
+			if(!(tempFloat<=dist))
+			{
+				transform.Translate(0,0,50*Time.deltaTime);
+			}
+			
+			transArray[game.winner].Rotate(0,20*Time.deltaTime,0);
+		}
+	}
+	
+}

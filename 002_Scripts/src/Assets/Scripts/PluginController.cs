@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PluginController : MonoBehaviour
+{
+	private bool iAdShowing = false;
+}
