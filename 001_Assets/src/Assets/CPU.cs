@@ -192,7 +192,7 @@ public class CPU : MonoBehaviour
 		piece1 tempScript=null;
 		tempScript=(piece1)piece.GetComponent("piece1");
 		
-		tempInt2=tempScript.pMode;
+		tempInt2=(int)tempScript.pMode;
 		if(tempInt2 == 2)
 		{
 			return 0;

@@ -67,7 +67,7 @@ public class game : MonoBehaviour
 		players[3]=setupScript.p3set;
 		players[4]=setupScript.p4set;
 		
-		turn=setupScript.gTurn;
+		turn=(int)setupScript.gTurn;
 		
 		winner=0;
 		
@@ -262,7 +262,7 @@ public class game : MonoBehaviour
 		foreach(GameObject piece in gArray)
 		{
 			int tempInt=0;
-			tempInt=((piece1)piece.GetComponent(typeof(piece1))).pMode;
+			tempInt=(int)((piece1)piece.GetComponent(typeof(piece1))).pMode;
 			
 			if(tempInt == 1)
 			{

@@ -74,22 +74,22 @@ public class piece1 : MonoBehaviour {
     //Since there is no way to select the pieces we'll manage that by finding what piece user want to select. 
     //Then we'll pass it into the Click() function to manage the actions.
     public void OnMouseUp () {
-        if(game.gameMode == Mode.select && game.winner == 0){
+        if(game.gameMode == (int)Mode.select && game.winner == 0){
         	string p = this.gameObject.tag;
             if(p == "P1"){
-                if(game.turn == 1 && gameScript.players[1] == Player.human){
+                if(game.turn == 1 && gameScript.players[1] == (int)Player.human){
                     Click(game.turn);
                 }
             }else if(p == "P2"){
-                if(game.turn == 2 && gameScript.players[2] == Player.human){
+                if(game.turn == 2 && gameScript.players[2] == (int)Player.human){
                     Click(game.turn);
                 }
             }else if(p == "P3"){
-                if(game.turn == 3 && gameScript.players[3] == Player.human){
+                if(game.turn == 3 && gameScript.players[3] == (int)Player.human){
                     Click(game.turn);
                 }
             }else if(p == "P4"){
-                if(game.turn == 4 && gameScript.players[4] == Player.human){
+                if(game.turn == 4 && gameScript.players[4] == (int)Player.human){
                     Click(game.turn);
                 }
             }
@@ -123,7 +123,7 @@ public class piece1 : MonoBehaviour {
                             return;
                         }else{
                             moving = false;
-                            game.gameMode = Mode.dice;
+                            game.gameMode = (int)Mode.dice;
                             cpuScript.isThrow = false;
                             cpuScript.isSelect = false;
                             game.throwNo = 1;
@@ -203,7 +203,7 @@ public class piece1 : MonoBehaviour {
     public void ChangePlayMode () {
         cpuScript.isThrow = false;
         cpuScript.isSelect = false;
-        game.gameMode = Mode.dice;
+        game.gameMode = (int)Mode.dice;
         game.throwNo = 1;
     }
 
@@ -232,7 +232,7 @@ public class piece1 : MonoBehaviour {
         game.f[tf] = game.turn;
         cField = tf;
 
-        game.gameMode = Mode.move;
+        game.gameMode = (int)Mode.move;
 
         moving = true;
     }
@@ -388,7 +388,7 @@ public class piece1 : MonoBehaviour {
         if((game.diceNo) == 6){
             moving = false;
             game.throwNo = 1;
-            game.gameMode = Mode.dice;
+            game.gameMode = (int)Mode.dice;
             cpuScript.isThrow = false;
             cpuScript.isSelect = false;
         }else{
@@ -405,13 +405,13 @@ public class piece1 : MonoBehaviour {
             if(np>4){
                 np-=4;
             }
-            if(gameScript.players[np] == Player.human || gameScript.players[np] == Player.cpu){
+            if(gameScript.players[np] == (int)Player.human || gameScript.players[np] == (int)Player.cpu){
                 game.turn = np;
                 CheckThrowNo(np);
                 break;
             }
         }
-        game.gameMode = Mode.dice;
+        game.gameMode = (int)Mode.dice;
         cpuScript.isThrow = false;
         cpuScript.isSelect = false;
     }
