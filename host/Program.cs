@@ -8,9 +8,7 @@ public static class Program
 {
 	public static void Main()
 	{
-		Levels.Register();
-		Engine.Boot();
-		Engine.Frame();
+		Start();
 		Show();
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -19,8 +17,7 @@ public static class Program
 			float x = 0, y = 0, seconds = 0;
 			if (word.Length == 3 && word[0] == "tap" && float.TryParse(word[1], out x) && float.TryParse(word[2], out y))
 			{
-				Input.touches = new[] { new Touch { position = new Vector2(x, y) } };
-				Engine.Frame();
+				Tap(x, y);
 				Run(3);
 			}
 			else if (word.Length == 2 && word[0] == "wait" && float.TryParse(word[1], out seconds))
@@ -34,7 +31,22 @@ public static class Program
 		}
 	}
 
-	static void Run(float seconds)
+	// the player's start: level 0 loaded and its first frame run
+	public static void Start()
+	{
+		Levels.Register();
+		Engine.Boot();
+		Engine.Frame();
+	}
+
+	// a tap at a screen point, for one frame
+	public static void Tap(float x, float y)
+	{
+		Input.touches = new[] { new Touch { position = new Vector2(x, y) } };
+		Engine.Frame();
+	}
+
+	public static void Run(float seconds)
 	{
 		for (int i = 0; i < Math.Round(seconds / Time.deltaTime); i++)
 			Engine.Frame();

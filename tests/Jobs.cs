@@ -17,13 +17,13 @@ public class Setup : Play
 	public void ArrowsChangeTheTypesAndOkStartsTheBoardOnlyWithAPlayerIn()
 	{
 		setup s = GameObject.Find("setup").GetComponent<setup>();
-		Tap(100, 260);
-		Tap(310, 460);
+		Program.Tap(100, 260);
+		Program.Tap(310, 460);
 		Assert.Equal((0, 0), (s.p1set, s.p2set));
 		Assert.Contains("sound nav", console.ToString());
 		TapOk();
 		Assert.Equal(0, Application.loadedLevel);
-		Tap(100, 460);
+		Program.Tap(100, 460);
 		TapOk();
 		Assert.Equal((1, 2), (Application.loadedLevel, game.turn));
 	}
@@ -84,7 +84,7 @@ public class Pieces : Play
 		piece1 theirs = Put(2, 0, 15, 0);
 		Throw(3);
 		Tap(mine);
-		Seconds(1);
+		Program.Run(1);
 		Assert.Equal((15, 10, 1), (mine.cField, mine.road, game.f[15]));
 		Assert.Equal((PieceMode.@base, 0), (theirs.pMode, theirs.cField));
 		Assert.Equal(GameObject.Find("p2base1").transform.position, theirs.transform.position);
@@ -98,7 +98,7 @@ public class Pieces : Play
 		piece1 s = Put(2, 0, 50, 28);
 		Throw(6);
 		Tap(s);
-		Seconds(2);
+		Program.Run(2);
 		Assert.Equal((4, 34, 0, 2), (s.cField, s.road, game.f[50], game.f[4]));
 	}
 
@@ -110,7 +110,7 @@ public class Pieces : Play
 		Put(1, 1, 15, 10);
 		Throw(3);
 		Tap(s);
-		Seconds(1);
+		Program.Run(1);
 		Assert.Equal((8, (int)Mode.select), (s.cField, game.gameMode));
 	}
 
@@ -121,7 +121,7 @@ public class Pieces : Play
 		piece1 s = Put(1, 0, 50, 36);
 		Throw(6);
 		Tap(s);
-		Seconds(2);
+		Program.Run(2);
 		Assert.Equal((56, PieceMode.pack), (s.cField, s.pMode));
 	}
 }
@@ -136,7 +136,7 @@ public class Cpu : Play
 		piece1 eater = Put(1, 1, 4, 3);
 		piece1 victim = Put(2, 0, 7, 0);
 		Rolls(3);
-		Seconds(5);
+		Program.Run(5);
 		Assert.Equal((20, 7), (runner.cField, eater.cField));
 		Assert.Equal(PieceMode.@base, victim.pMode);
 		Assert.Equal(2, game.turn);
@@ -157,7 +157,7 @@ public class Winning : Play
 		Transform pivot = GameObject.Find("winner1").transform;
 		Throw(3);
 		Tap(last);
-		Seconds(1);
+		Program.Run(1);
 		Assert.Contains("sound win" + Environment.NewLine + "alert Game Over: Player 1 wins! [OK]", console.ToString());
 		Assert.Equal(pivot, camera.parent);
 		Assert.Equal(0, Application.loadedLevel);
@@ -170,7 +170,7 @@ public class MainMenu : Play
 	public void TheMainMenuButtonReturnsToTheSetupScreen()
 	{
 		Board(1, 2, 0, 0);
-		Tap(30, 30);
+		Program.Tap(30, 30);
 		Engine.Frame();
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Null(GameObject.Find("game"));

@@ -1,4 +1,4 @@
-// Plays the game as the host does: boots level 0, passes taps in and runs the frames. The console's sound and
+// Plays the game through the host: boots level 0, passes taps in and runs the frames. The console's sound and
 // alert lines are caught, and the dice's results are set through its public _Random.
 using System;
 using System.Collections.Generic;
@@ -15,32 +15,18 @@ public class Play
 	public Play()
 	{
 		Console.SetOut(console);
-		Levels.Register();
-		Engine.Boot();
-		Engine.Frame();
-	}
-
-	protected static void Seconds(float seconds)
-	{
-		for (int i = 0; i < Math.Round(seconds / Time.deltaTime); i++)
-			Engine.Frame();
-	}
-
-	protected static void Tap(float x, float y)
-	{
-		Input.touches = new[] { new Touch { position = new Vector2(x, y) } };
-		Engine.Frame();
+		Program.Start();
 	}
 
 	protected static void Tap(Component c)
 	{
 		Vector3 p = Camera.mainCamera.WorldToScreenPoint(c.transform.position);
-		Tap(p.x, p.y);
+		Program.Tap(p.x, p.y);
 	}
 
 	protected static void TapOk()
 	{
-		Tap(398, 328);
+		Program.Tap(398, 328);
 		Engine.Frame();
 	}
 
@@ -65,7 +51,7 @@ public class Play
 	{
 		Rolls(result);
 		Tap(GameObject.Find("dice").GetComponent<dice>());
-		Seconds(1.1f);
+		Program.Run(1.1f);
 	}
 
 	protected static piece1 Piece(int player, int index)
