@@ -152,6 +152,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static readonly float deltaTime = 0.02f;
+		public static float time;
 	}
 
 	public struct Touch
@@ -216,7 +217,7 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			GUI.drawn.Clear();
+			Time.time += Time.deltaTime;
 			for (int i = 0; i < objects.Count; i++)
 				foreach (Component c in objects[i].components.ToArray())
 					if (!c.started)
@@ -224,11 +225,17 @@ namespace UnityEngine
 						c.started = true;
 						Call(c, "Start");
 					}
-			foreach (string method in new[] { "Update", "LateUpdate", "OnGUI" })
+			// OnGUI runs once for the frame's input and once more to repaint
+			string[] methods = { "Update", "LateUpdate", "OnGUI", "OnGUI" };
+			for (int m = 0; m < methods.Length; m++)
+			{
+				GUI.repaint = m == 3;
+				GUI.drawn.Clear();
 				foreach (GameObject o in objects.ToArray())
 					foreach (Component c in o.components.ToArray())
 						if (c.started)
-							Call(c, method);
+							Call(c, methods[m]);
+			}
 			Input.touches = new Touch[0];
 			objects.RemoveAll(destroyed.Contains);
 			destroyed.Clear();

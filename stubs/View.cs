@@ -32,6 +32,7 @@ namespace UnityEngine
 		public static GUISkin skin;
 		public static Matrix4x4 matrix = Matrix4x4.Scale(new Vector3(1, 1, 1));
 		public static readonly List<string> drawn = new List<string>(); // the stand-in's own: what this frame drew
+		internal static bool repaint; // the stand-in's own: the repaint pass, which takes no tap
 
 		public static void Label(Rect position, string text, string style)
 		{
@@ -43,11 +44,11 @@ namespace UnityEngine
 			Draw("texture", "", image.name, position);
 		}
 
-		// true in the frame that has a tap inside the button
+		// true in the input pass of the frame that has a tap inside the button
 		public static bool Button(Rect position, string text, string style)
 		{
 			Draw("button", style, text, position);
-			return Input.touchCount > 0 && position.Contains(new Vector2(Input.touches[0].position.x / matrix.scale.x, Input.touches[0].position.y / matrix.scale.y));
+			return !repaint && Input.touchCount > 0 && position.Contains(new Vector2(Input.touches[0].position.x / matrix.scale.x, Input.touches[0].position.y / matrix.scale.y));
 		}
 
 		static void Draw(string kind, string style, string text, Rect position)

@@ -1,6 +1,7 @@
 // A test a job, played through the host's levels and frames.
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -160,6 +161,9 @@ public class Winning : Play
 		Program.Run(1);
 		Assert.Contains("sound win" + Environment.NewLine + "alert Game Over: Player 1 wins! [OK]", console.ToString());
 		Assert.Equal(pivot, camera.parent);
+		Assert.Equal(1, Application.loadedLevel); // the win sound and the winner camera have their time
+		Program.Run(5);
+		Assert.Single(Regex.Matches(console.ToString(), "alert"));
 		Assert.Equal(0, Application.loadedLevel);
 	}
 }

@@ -294,9 +294,17 @@ public class game : MonoBehaviour
 		
 		if(winner!=0)
 		{
-			pluginController.SendMessage("ShowWinner", winner);
-			Application.LoadLevel(0);
-			UnityEngine.Object.Destroy(this.gameObject);
+			if(counter==0)
+			{
+				counter=Time.time;
+				pluginController.SendMessage("ShowWinner", winner);
+			}
+			
+			if(Time.time-counter>=5) //the win sound and the winner camera first
+			{
+				Application.LoadLevel(0);
+				UnityEngine.Object.Destroy(this.gameObject);
+			}
 		}
 	}
 	
