@@ -86,7 +86,7 @@ public class CPU : MonoBehaviour
 			isSelect=true;
 			
 			currentPiece=(GameObject)gameScript.p1pieces[number];
-			(((piece1)currentPiece.GetComponent(typeof(piece1))) as piece1).Click(1);
+			((piece1)currentPiece.GetComponent(typeof(piece1))).Click(1);
 			
 			return;
 		}
@@ -115,7 +115,7 @@ public class CPU : MonoBehaviour
 			isSelect=true;
 			
 			currentPiece=(GameObject)gameScript.p2pieces[number];
-			(((piece1)currentPiece.GetComponent(typeof(piece1))) as piece1).Click(2);
+			((piece1)currentPiece.GetComponent(typeof(piece1))).Click(2);
 			
 			return;
 		}
@@ -144,7 +144,7 @@ public class CPU : MonoBehaviour
 			isSelect=true;
 			
 			currentPiece=(GameObject)gameScript.p3pieces[number];
-			(((piece1)currentPiece.GetComponent(typeof(piece1))) as piece1).Click(3);
+			((piece1)currentPiece.GetComponent(typeof(piece1))).Click(3);
 			
 			return;
 		}
@@ -173,7 +173,7 @@ public class CPU : MonoBehaviour
 			isSelect=true;
 			
 			currentPiece=(GameObject)gameScript.p4pieces[number];
-			(((piece1)currentPiece.GetComponent(typeof(piece1))) as piece1).Click(4);
+			((piece1)currentPiece.GetComponent(typeof(piece1))).Click(4);
 			
 			return;
 		}
@@ -182,27 +182,17 @@ public class CPU : MonoBehaviour
 	public virtual int GetPieceScore (GameObject piece)
 	{
 		int tempInt=0;
-		int tempInt2=0;
-		bool tempBool=new bool();
-		bool tempBool2=new bool();
-		int tempInt3=0;
-		bool tempBool3=new bool();
-		int tempInt5=0;
 		
-		piece1 tempScript=null;
-		tempScript=(piece1)piece.GetComponent("piece1");
+		piece1 tempScript=(piece1)piece.GetComponent("piece1");
 		
-		tempInt2=(int)tempScript.pMode;
-		if(tempInt2 == 2)
+		if(tempScript.pMode == PieceMode.pack)
 		{
 			return 0;
 		}
 		
-		if(tempInt2 == 0 && game.diceNo == 6)
+		if(tempScript.pMode == PieceMode.@base && game.diceNo == 6)
 		{
-			tempInt5=tempScript.sField;
-			
-			if(game.f[tempInt5] != game.turn)
+			if(game.f[tempScript.sField] != game.turn)
 			{
 				tempInt += newPiece;
 			}
@@ -211,31 +201,27 @@ public class CPU : MonoBehaviour
 				return 0;
 			}
 		}
-		else if(tempInt2 == 0 && game.diceNo != 6)
+		else if(tempScript.pMode == PieceMode.@base && game.diceNo != 6)
 		{
 			return 0;
 		}
 		
-		if(tempInt2 == 1)
+		if(tempScript.pMode == PieceMode.ingame)
 		{
-			tempBool=tempScript.CanCPUMove();
-			if(tempBool)
+			if(tempScript.CanCPUMove())
 			{
 				tempInt+=100;
-				tempBool2=tempScript.CanCPUEat();
-				if(tempBool2)
+				if(tempScript.CanCPUEat())
 				{
 					tempInt+=canEat;
 				}
 				
-				tempBool3=tempScript.IsCPUHouse();
-				if(tempBool3)
+				if(tempScript.IsCPUHouse())
 				{
 					tempInt+=inHouse;
 				}
 				
-				tempInt3=tempScript.road;
-				tempInt+=tempInt3*roadValue;
+				tempInt+=tempScript.road*roadValue;
 			}
 			else
 			{

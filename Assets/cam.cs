@@ -30,12 +30,10 @@ public class cam : MonoBehaviour
 		
 		if(game.winner != 0 && target != null)
 		{
-			Quaternion tempQuat = new Quaternion();
-			tempQuat=Quaternion.LookRotation(target.position - transform.position);
+			Quaternion tempQuat=Quaternion.LookRotation(target.position - transform.position);
 			transform.rotation=Quaternion.Slerp(transform.rotation, tempQuat , Time.deltaTime*damping);
 			
-			float tempFloat=0;
-			tempFloat=Vector3.Distance(transform.position, transArray[game.winner].position);
+			float tempFloat=Vector3.Distance(transform.position, transArray[game.winner].position);
 			if(!(tempFloat<=dist))
 			{
 				transform.Translate(0,0,50*Time.deltaTime);

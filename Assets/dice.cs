@@ -22,8 +22,7 @@ public class dice : MonoBehaviour
 	
 	public virtual void Update ()
 	{		
-		bool tempBool=true;
-		if(count==tempBool)
+		if(count)
 		{
 			counter+=10*Time.deltaTime;
 			transform.Rotate(1000*Time.deltaTime,1000*Time.deltaTime,1000*Time.deltaTime);
@@ -59,8 +58,7 @@ public class dice : MonoBehaviour
 	
 	public virtual void SetDice ()
 	{
-		int tempInt=0;
-		tempInt=drop;
+		int tempInt=drop;
 		if(tempInt == 1)
 		{
 			transform.eulerAngles=new Vector3(0,135,180);
@@ -93,9 +91,7 @@ public class dice : MonoBehaviour
 	
 	public virtual void ChangeMode ()
 	{
-		bool tempBool=new bool();
-		tempBool=CheckForMove();
-		if(tempBool)
+		if(CheckForMove())
 		{
 			game.gameMode=3;
 			cpuScript.isSelect=false;
@@ -121,7 +117,7 @@ public class dice : MonoBehaviour
 	
 	public virtual bool CheckForMove ()
 	{
-		int tempInt=new int();
+		int tempInt=0;
 		GameObject[] tempArray=null;
 		if(game.turn==1)
 		{
@@ -144,11 +140,9 @@ public class dice : MonoBehaviour
 			tempInt=4;
 		}
 		
-		bool tempBool=new bool();
 		foreach(GameObject pieces in tempArray)
 		{
-			tempBool=((piece1)pieces.GetComponent(typeof(piece1))).CanIMove(drop, tempInt);
-			if(tempBool)
+			if(((piece1)pieces.GetComponent(typeof(piece1))).CanIMove(drop, tempInt))
 			{
 				return true;
 			}

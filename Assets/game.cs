@@ -60,8 +60,7 @@ public class game : MonoBehaviour
 	
 	public virtual void Awake ()
 	{
-		setup setupScript=null;
-		setupScript =(setup)GameObject.Find("setup").GetComponent("setup");
+		setup setupScript=(setup)GameObject.Find("setup").GetComponent("setup");
 		players[1]=setupScript.p1set;
 		players[2]=setupScript.p2set;
 		players[3]=setupScript.p3set;
@@ -85,9 +84,7 @@ public class game : MonoBehaviour
 		cpuScript.isThrow=false;
 		cpuScript.isSelect=false;
 		
-		GameObject tempObj=null;
-		tempObj=GameObject.Find("setup");
-		UnityEngine.Object.Destroy(tempObj);
+		UnityEngine.Object.Destroy(GameObject.Find("setup"));
 	}
 	
 	public virtual void Update ()
@@ -102,13 +99,11 @@ public class game : MonoBehaviour
 			RaycastHit hit=new RaycastHit();
 			if(Physics.Raycast(tempRay, out hit, 100, pieceLayer)) //Assign the pieceLayer in the inspector
 			{
-				piece1 tempScript2=(((hit.collider.gameObject.GetComponent(typeof(piece1))) as piece1));
-				tempScript2.OnMouseUp();
+				((piece1)hit.collider.gameObject.GetComponent(typeof(piece1))).OnMouseUp();
 			}
 			else if(Physics.Raycast(tempRay, out hit, 100, diceLayer)) //Assign the diceLayer in the inspector
 			{
-				dice tempScript3=(((hit.collider.gameObject.GetComponent(typeof(dice))) as dice));
-				tempScript3.OnMouseUp();
+				((dice)hit.collider.gameObject.GetComponent(typeof(dice))).OnMouseUp();
 			}
 		}
 	}
@@ -124,13 +119,11 @@ public class game : MonoBehaviour
 			i=1;
 			while (i <= 4)
 			{
-				tempPosition=new Vector3();
-				tempObj=null;
 				tempPosition=GameObject.Find(p1base[i]).transform.position;
 				tempObj=(GameObject)UnityEngine.Object.Instantiate(p1o,tempPosition,Quaternion.identity);
 				p1start[i]=1;
 				p1pieces.Add(tempObj);
-				(((piece1)tempObj.GetComponent(typeof(piece1))) as piece1).baseField=i;
+				((piece1)tempObj.GetComponent(typeof(piece1))).baseField=i;
 				i++;
 			}
 		}
@@ -145,7 +138,7 @@ public class game : MonoBehaviour
 				tempObj=(GameObject)UnityEngine.Object.Instantiate(p2o,tempPosition,Quaternion.identity);
 				p2start[i]=1;
 				p2pieces.Add(tempObj);
-				(((piece1)tempObj.GetComponent(typeof(piece1))) as piece1).baseField=i;
+				((piece1)tempObj.GetComponent(typeof(piece1))).baseField=i;
 				i++;
 			}
 		}
@@ -160,7 +153,7 @@ public class game : MonoBehaviour
 				tempObj=(GameObject)UnityEngine.Object.Instantiate(p3o,tempPosition,Quaternion.identity);
 				p3start[i]=1;
 				p3pieces.Add(tempObj);
-				(((piece1)tempObj.GetComponent(typeof(piece1))) as piece1).baseField=i;
+				((piece1)tempObj.GetComponent(typeof(piece1))).baseField=i;
 				i++;
 			}
 		}
@@ -175,7 +168,7 @@ public class game : MonoBehaviour
 				tempObj=(GameObject)UnityEngine.Object.Instantiate(p4o,tempPosition,Quaternion.identity);
 				p4start[i]=1;
 				p4pieces.Add(tempObj);
-				(((piece1)tempObj.GetComponent(typeof(piece1))) as piece1).baseField=i;
+				((piece1)tempObj.GetComponent(typeof(piece1))).baseField=i;
 				i++;
 			}
 		}
@@ -256,15 +249,11 @@ public class game : MonoBehaviour
 			tag="P4";
 		}
 		
-		GameObject[] gArray=null;
-		gArray=GameObject.FindGameObjectsWithTag(tag);
+		GameObject[] gArray=GameObject.FindGameObjectsWithTag(tag);
 		
 		foreach(GameObject piece in gArray)
 		{
-			int tempInt=0;
-			tempInt=(int)((piece1)piece.GetComponent(typeof(piece1))).pMode;
-			
-			if(tempInt == 1)
+			if(((piece1)piece.GetComponent(typeof(piece1))).pMode == PieceMode.ingame)
 			{
 				mode+=1;
 			}
@@ -284,9 +273,7 @@ public class game : MonoBehaviour
 	{
 		GUI.skin=ludoSkin;
 		GUI.matrix=Matrix4x4.Scale(new Vector3(Screen.width/800f,Screen.height/550f,1));
-		bool tempBool=new bool();
-		tempBool=GUI.Button(new Rect(20,20,219,35),string.Empty,"mainmenu");
-		if(tempBool)
+		if(GUI.Button(new Rect(20,20,219,35),string.Empty,"mainmenu"))
 		{
 			Application.LoadLevel(0);
 			UnityEngine.Object.Destroy(this.gameObject);
@@ -320,9 +307,7 @@ public class game : MonoBehaviour
 		tempInt2=0;
 		while (tempInt2 < 4)
 		{
-			int tempInt3=0;
-			tempInt3=tempInt+tempInt2;
-			if(f[tempInt3]==1)
+			if(f[tempInt+tempInt2]==1)
 			{
 				count1++;
 			}
@@ -339,9 +324,7 @@ public class game : MonoBehaviour
 			tempInt2=0;
 			while (tempInt2 < 4)
 			{
-				int tempInt4=0;
-				tempInt4=tempInt+tempInt2;
-				if(f[tempInt4]==2)
+				if(f[tempInt+tempInt2]==2)
 				{
 					count2++;
 				}
@@ -358,9 +341,7 @@ public class game : MonoBehaviour
 				tempInt2=0;
 				while (tempInt2 < 4)
 				{
-					int tempInt5=0;
-					tempInt5=tempInt+tempInt2;
-					if(f[tempInt5]==3)
+					if(f[tempInt+tempInt2]==3)
 					{
 						count3++;
 					}
@@ -377,9 +358,7 @@ public class game : MonoBehaviour
 					tempInt2=0;
 					while (tempInt2 < 4)
 					{
-						int tempInt6=0;
-						tempInt6=tempInt+tempInt2;
-						if(f[tempInt6]==4)
+						if(f[tempInt+tempInt2]==4)
 						{
 							count4++;
 						}
