@@ -24,7 +24,7 @@ public class CPU : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		if(game.gameMode==4 && game.winner==0 && gameScript.players[game.turn]==2 && !isThrow)
+		if(game.gameMode==(int)Mode.dice && game.winner==0 && gameScript.players[game.turn]==(int)Player.cpu && !isThrow)
 		{
 			if(counter<throwDelay)
 			{
@@ -38,7 +38,7 @@ public class CPU : MonoBehaviour
 			}
 		}
 		
-		if(game.gameMode==3 && gameScript.players[game.turn]==2 && !isSelect)
+		if(game.gameMode==(int)Mode.select && gameScript.players[game.turn]==(int)Player.cpu && !isSelect)
 		{
 			if(counter<selectDelay)
 			{
@@ -62,7 +62,7 @@ public class CPU : MonoBehaviour
 		GameObject currentPiece=null;
 		int i=0;
 		
-		if(game.turn==1 && gameScript.players[1]==2)
+		if(game.turn==1 && gameScript.players[1]==(int)Player.cpu)
 		{
 			i=0;
 			while (i < 4)
@@ -91,7 +91,7 @@ public class CPU : MonoBehaviour
 			return;
 		}
 		
-		if(game.turn==2 && gameScript.players[2]==2)
+		if(game.turn==2 && gameScript.players[2]==(int)Player.cpu)
 		{			
 			i = 0;
 			while (i < 4)
@@ -120,7 +120,7 @@ public class CPU : MonoBehaviour
 			return;
 		}
 		
-		if(game.turn==3 && gameScript.players[3]==2)
+		if(game.turn==3 && gameScript.players[3]==(int)Player.cpu)
 		{			
 			i = 0;
 			while (i < 4)
@@ -149,7 +149,7 @@ public class CPU : MonoBehaviour
 			return;
 		}
 		
-		if(game.turn==4 && gameScript.players[4]==2)
+		if(game.turn==4 && gameScript.players[4]==(int)Player.cpu)
 		{			
 			i = 0;
 			while (i < 4)

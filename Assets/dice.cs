@@ -39,8 +39,8 @@ public class dice : MonoBehaviour
 	
 	public virtual void OnMouseUp ()
 	{
-		if(game.gameMode == 4 && game.winner==0		
-			&& gameScript.players[game.turn]==1		
+		if(game.gameMode == (int)Mode.dice && game.winner==0		
+			&& gameScript.players[game.turn]==(int)Player.human		
 			)
 		{
 			CPUDice();	
@@ -93,7 +93,7 @@ public class dice : MonoBehaviour
 	{
 		if(CheckForMove())
 		{
-			game.gameMode=3;
+			game.gameMode=(int)Mode.select;
 			cpuScript.isSelect=false;
 		}
 		else

@@ -79,7 +79,7 @@ public class game : MonoBehaviour
 		cpuScript = (CPU)GameObject.Find("CPU").GetComponent("CPU");
 		CreatePlayers();
 		CheckThrowNo(turn);
-		gameMode=4;
+		gameMode=(int)Mode.dice;
 		
 		cpuScript.isThrow=false;
 		cpuScript.isSelect=false;
@@ -113,7 +113,7 @@ public class game : MonoBehaviour
 		int i=1;
 		Vector3 tempPosition=new Vector3();
 		GameObject tempObj=null;
-		if(players[1]==1 || players[1]==2)
+		if(players[1]==(int)Player.human || players[1]==(int)Player.cpu)
 		{
 			p1pieces=new Array();
 			i=1;
@@ -128,7 +128,7 @@ public class game : MonoBehaviour
 			}
 		}
 		
-		if(players[2]==1 || players[2]==2)
+		if(players[2]==(int)Player.human || players[2]==(int)Player.cpu)
 		{
 			p2pieces=new Array();
 			i=1;
@@ -143,7 +143,7 @@ public class game : MonoBehaviour
 			}
 		}
 		
-		if(players[3]==1 || players[3]==2)
+		if(players[3]==(int)Player.human || players[3]==(int)Player.cpu)
 		{
 			p3pieces=new Array();
 			i=1;
@@ -158,7 +158,7 @@ public class game : MonoBehaviour
 			}
 		}
 		
-		if(players[4]==1 || players[4]==2)
+		if(players[4]==(int)Player.human || players[4]==(int)Player.cpu)
 		{
 			p4pieces=new Array();
 			i=1;
@@ -178,7 +178,7 @@ public class game : MonoBehaviour
 	{
 		if(diceNo==6)
 		{
-			gameMode=4;
+			gameMode=(int)Mode.dice;
 			
 			cpuScript.isThrow=false;
 			cpuScript.isSelect=false;
@@ -190,7 +190,7 @@ public class game : MonoBehaviour
 		else
 		{
 			ChangePlayer();
-			gameMode=4;
+			gameMode=(int)Mode.dice;
 			
 			cpuScript.isThrow=false;
 			cpuScript.isSelect=false;
@@ -211,7 +211,7 @@ public class game : MonoBehaviour
 				tempInt-=4;
 			}
 			
-			if(players[tempInt]==1 || players[tempInt]==2)
+			if(players[tempInt]==(int)Player.human || players[tempInt]==(int)Player.cpu)
 			{
 				turn=tempInt;
 				CheckThrowNo(tempInt);
@@ -221,7 +221,7 @@ public class game : MonoBehaviour
 			i++;
 		}
 		
-		gameMode=4;
+		gameMode=(int)Mode.dice;
 		
 		cpuScript.isThrow=false;
 		cpuScript.isSelect=false;
