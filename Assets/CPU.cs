@@ -181,47 +181,47 @@ public class CPU : MonoBehaviour
 	
 	public virtual int GetPieceScore (GameObject piece)
 	{
-		int tempInt=0;
+		int score=0;
 		
-		piece1 tempScript=(piece1)piece.GetComponent("piece1");
+		piece1 pieceScript=(piece1)piece.GetComponent("piece1");
 		
-		if(tempScript.pMode == PieceMode.pack)
+		if(pieceScript.pMode == PieceMode.pack)
 		{
 			return 0;
 		}
 		
-		if(tempScript.pMode == PieceMode.@base && game.diceNo == 6)
+		if(pieceScript.pMode == PieceMode.@base && game.diceNo == 6)
 		{
-			if(game.f[tempScript.sField] != game.turn)
+			if(game.f[pieceScript.sField] != game.turn)
 			{
-				tempInt += newPiece;
+				score += newPiece;
 			}
 			else
 			{
 				return 0;
 			}
 		}
-		else if(tempScript.pMode == PieceMode.@base && game.diceNo != 6)
+		else if(pieceScript.pMode == PieceMode.@base && game.diceNo != 6)
 		{
 			return 0;
 		}
 		
-		if(tempScript.pMode == PieceMode.ingame)
+		if(pieceScript.pMode == PieceMode.ingame)
 		{
-			if(tempScript.CanCPUMove())
+			if(pieceScript.CanCPUMove())
 			{
-				tempInt+=100;
-				if(tempScript.CanCPUEat())
+				score+=100;
+				if(pieceScript.CanCPUEat())
 				{
-					tempInt+=canEat;
+					score+=canEat;
 				}
 				
-				if(tempScript.IsCPUHouse())
+				if(pieceScript.IsCPUHouse())
 				{
-					tempInt+=inHouse;
+					score+=inHouse;
 				}
 				
-				tempInt+=tempScript.road*roadValue;
+				score+=pieceScript.road*roadValue;
 			}
 			else
 			{
@@ -229,7 +229,7 @@ public class CPU : MonoBehaviour
 			}
 		}
 		
-		return tempInt;
+		return score;
 	}
 	
 }

@@ -30,11 +30,11 @@ public class cam : MonoBehaviour
 		
 		if(game.winner != 0 && target != null)
 		{
-			Quaternion tempQuat=Quaternion.LookRotation(target.position - transform.position);
-			transform.rotation=Quaternion.Slerp(transform.rotation, tempQuat , Time.deltaTime*damping);
+			Quaternion lookRotation=Quaternion.LookRotation(target.position - transform.position);
+			transform.rotation=Quaternion.Slerp(transform.rotation, lookRotation , Time.deltaTime*damping);
 			
-			float tempFloat=Vector3.Distance(transform.position, transArray[game.winner].position);
-			if(!(tempFloat<=dist))
+			float distance=Vector3.Distance(transform.position, transArray[game.winner].position);
+			if(!(distance<=dist))
 			{
 				transform.Translate(0,0,50*Time.deltaTime);
 			}

@@ -117,32 +117,32 @@ public class dice : MonoBehaviour
 	
 	public virtual bool CheckForMove ()
 	{
-		int tempInt=0;
+		int player=0;
 		GameObject[] tempArray=null;
 		if(game.turn==1)
 		{
 			tempArray=GameObject.FindGameObjectsWithTag("P1");
-			tempInt=1;
+			player=1;
 		}
 		else if(game.turn==2)
 		{
 			tempArray=GameObject.FindGameObjectsWithTag("P2");
-			tempInt=2;
+			player=2;
 		}
 		else if(game.turn==3)
 		{
 			tempArray=GameObject.FindGameObjectsWithTag("P3");
-			tempInt=3;
+			player=3;
 		}
 		else if(game.turn==4)
 		{
 			tempArray=GameObject.FindGameObjectsWithTag("P4");
-			tempInt=4;
+			player=4;
 		}
 		
-		foreach(GameObject pieces in tempArray)
+		foreach(GameObject piece in tempArray)
 		{
-			if(((piece1)pieces.GetComponent(typeof(piece1))).CanIMove(drop, tempInt))
+			if(((piece1)piece.GetComponent(typeof(piece1))).CanIMove(drop, player))
 			{
 				return true;
 			}

@@ -301,17 +301,17 @@ public class game : MonoBehaviour
 		int count2=0;
 		int count3=0;
 		int count4=0;
-		int tempInt=0;
-		int tempInt2=0;
-		tempInt=53;
-		tempInt2=0;
-		while (tempInt2 < 4)
+		int homeField=0;
+		int i=0;
+		homeField=53;
+		i=0;
+		while (i < 4)
 		{
-			if(f[tempInt+tempInt2]==1)
+			if(f[homeField+i]==1)
 			{
 				count1++;
 			}
-			tempInt2++;
+			i++;
 		}
 		if(count1==4)
 		{
@@ -320,15 +320,15 @@ public class game : MonoBehaviour
 		}
 		else
 		{
-			tempInt=11;
-			tempInt2=0;
-			while (tempInt2 < 4)
+			homeField=11;
+			i=0;
+			while (i < 4)
 			{
-				if(f[tempInt+tempInt2]==2)
+				if(f[homeField+i]==2)
 				{
 					count2++;
 				}
-				tempInt2++;
+				i++;
 			}
 			if(count2==4)
 			{
@@ -337,15 +337,15 @@ public class game : MonoBehaviour
 			}
 			else
 			{
-				tempInt=25;
-				tempInt2=0;
-				while (tempInt2 < 4)
+				homeField=25;
+				i=0;
+				while (i < 4)
 				{
-					if(f[tempInt+tempInt2]==3)
+					if(f[homeField+i]==3)
 					{
 						count3++;
 					}
-					tempInt2++;
+					i++;
 				}
 				if(count3==4)
 				{
@@ -354,15 +354,15 @@ public class game : MonoBehaviour
 				}
 				else
 				{
-					tempInt=39;
-					tempInt2=0;
-					while (tempInt2 < 4)
+					homeField=39;
+					i=0;
+					while (i < 4)
 					{
-						if(f[tempInt+tempInt2]==4)
+						if(f[homeField+i]==4)
 						{
 							count4++;
 						}
-						tempInt2++;
+						i++;
 					}
 					if(count4==4)
 					{
