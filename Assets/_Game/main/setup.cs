@@ -49,7 +49,7 @@ public enum PlayerTurn {
 public class setup : MonoBehaviour {
 	//Default skin for the game. We're using this skin in other scripts.
 	public GUISkin ludoSkin;
-	//A texture file which were using to make the graphics on setup.js muuch simpler.
+	//A texture file which were using to make the graphics on setup.cs muuch simpler.
 	public Texture2D title;
 
 	//Here we're stroring player values as ID's
@@ -63,7 +63,7 @@ public class setup : MonoBehaviour {
 
 	public AudioClip navSound;
 
-	//On game load we won't remove setup.js just to manage the player scripts easyer.
+	//On game load we won't remove setup.cs just to manage the player scripts easyer.
 	//we can change player types by it. We're also setting up the initial game turns in this script.
 	public void Awake () {
 		DontDestroyOnLoad(gameObject);
@@ -96,7 +96,7 @@ public class setup : MonoBehaviour {
 		GUI.Label(new Rect(535, 120, 115, 115),"","green");
 		GUI.Label(new Rect(535, 320, 115, 115),"","blue");
 
-		//Here we're showing player modes in setup.js. There are three types of modes.
+		//Here we're showing player modes in setup.cs. There are three types of modes.
 		// 1) OFF - player is off for the game
 		// 2) HUMAN - a player controlled by user
 		// 3) CPU - a player controlled by program
